@@ -119,4 +119,13 @@ public class SceneSound : Singleton<SceneSound>
 	public AudioClip treeLeaves;
 	public AudioClip mushroomCooking;
 	public AudioClip mushroomCooked;
+
+	void Start ()
+	{
+		musicSource = gameObject.AddComponent<AudioSource>();
+		musicSource.clip = backgroundMusic;
+		musicSource.loop = true;
+		musicSource.volume = 0.3f;
+		musicSource.Play();
+	}
 }

@@ -1,0 +1,13 @@
+using UnityEngine;
+using CalviLioKit;
+
+public class GameManager : Singleton<GameManager>
+{
+	public SoundKit soundKit;
+	public Introduction introduction;
+
+	void Start ()
+	{
+		introduction.ShowIntroduction();
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Interactable : MonoBehaviour
+{
+	public Collider surfaceCollider;
+	public Rigidbody interactableRigidbody;
+}

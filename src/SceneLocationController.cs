@@ -1,0 +1,11 @@
+using CalviLioKit;
+
+public class SceneLocationController : Singleton<SceneLocationController>
+{
+	public bool isLocationChangeTransitionEnded { get; private set; }
+
+	public void OnLocationChangeTransitionEnded ()
+	{
+		isLocationChangeTransitionEnded = true;
+	}
+}

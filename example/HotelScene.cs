@@ -67,20 +67,18 @@ public static class HotelScene
 	public static void Main ()
 	{
 		var intro = Build();
-		var family = new[] { intro.father, intro.mother, intro.son };
 		var moving = new Component[] { intro.cameraTransform, intro.father, intro.mother, intro.son, intro.hotelDoorL, intro.hotelDoorR, intro.taxiController };
 		Play(7f, () => Console.WriteLine($"{Time.time:F2}s camera turned {intro.cameraTransform.localEulerAngles} | music {SceneSound.instance.musicSource.volume:F2} | "
 			+ string.Join(" | ", Array.ConvertAll(moving, c => $"{c.gameObject.name} {c.transform.position}"))));
 		var music = SceneSound.instance.musicSource;
-		Console.WriteLine($"bars {GameUIManager.instance.gameIntroBars.activeSelf}, dock {intro.dockSlider.gameObject.activeSelf}, hotel top {(bool)intro.hotelTop}, "
-			+ $"colliders and gravity {Array.TrueForAll(family, c => c.interactable.surfaceCollider.enabled && c.interactable.interactableRigidbody.useGravity)}");
+		Console.WriteLine($"bars {GameUIManager.instance.gameIntroBars.activeSelf}, dock {intro.dockSlider.gameObject.activeSelf}, hotel top {(bool)intro.hotelTop}");
 		Console.WriteLine($"played: {music.played[0].name} (loop {music.loop}), {GameManager.instance.soundKit.GetComponent<AudioSource>().played.Count} x {intro.closeDoorClip.name}");
 		foreach (var c in new[] { intro.father, intro.mother, intro.son, intro.bellboy })
-			Console.WriteLine($"{c.gameObject.name}: triggers {string.Join(" ", c.view.GetComponent<Animator>().triggers)}, state {c.stateController.state}");
+			Console.WriteLine($"{c.gameObject.name}: collider {c.interactable.surfaceCollider.enabled}, gravity {c.interactable.interactableRigidbody.useGravity}, triggers {string.Join(" ", c.view.GetComponent<Animator>().triggers)}, state {c.stateController.state}");
 		Console.WriteLine($"ambient light {RenderSettings.ambientLight}, location change over {SceneLocationController.instance.isLocationChangeTransitionEnded}");
 
 		// As the physics engine would, two colliders enter the spot, then leave one by one.
-		var spot = Add<BetweenInteractablesTrigger>("Between Interactables");
+		var spot = Add<BetweenInteractablesTrigger>("Spot");
 		var suitcase = Add<Collider>("Suitcase");
 		var bag = Add<Collider>("Bag");
 		foreach (var (message, other) in new[] { ("OnTriggerEnter", suitcase), ("OnTriggerEnter", bag), ("OnTriggerExit", suitcase), ("OnTriggerExit", bag) })

@@ -13,7 +13,7 @@ namespace DG.Tweening
 
 	public class Tween
 	{
-		internal static readonly List<Tween> running = new List<Tween>();
+		internal static readonly List<Tween> running = new();
 
 		static Tween () => new GameObject("[DOTween]").AddComponent<TweenRunner>();
 
@@ -25,7 +25,7 @@ namespace DG.Tweening
 		TweenCallback onStart, onUpdate, onComplete;
 		internal Vector3? lookForward;
 
-		// begin takes the start value when the delay is over and returns the step for an eased 0..1.
+		// begin: at the delay's end, takes the start value and returns the eased step.
 		internal Tween (float duration, Func<Action<float>> begin)
 		{
 			this.duration = duration;
@@ -113,7 +113,7 @@ namespace DG.Tweening
 		public static Tween DOPath (this Transform target, Vector3[] path, float duration, PathType pathType, PathMode pathMode, int resolution, Color gizmoColor)
 		{
 			Tween tween = null;
-			tween = new Tween(duration, () =>
+			return tween = new Tween(duration, () =>
 			{
 				var points = new List<Vector3> { target.position };
 				points.AddRange(path);
@@ -133,7 +133,6 @@ namespace DG.Tweening
 						target.rotation = Quaternion.Euler(new Vector3(0, Yaw(segment) - Yaw(forward), 0));
 				};
 			});
-			return tween;
 		}
 
 		static float Yaw (Vector3 direction) => MathF.Atan2(direction.x, direction.z) * 180f / MathF.PI;

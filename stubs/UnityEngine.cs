@@ -20,7 +20,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public readonly Transform transform;
-		internal readonly List<Component> components = new List<Component>();
+		internal readonly List<Component> components = new();
 		public bool activeSelf { get; private set; } = true;
 
 		public GameObject (string name)
@@ -63,7 +63,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		internal static readonly List<MonoBehaviour> scene = new List<MonoBehaviour>();
+		internal static readonly List<MonoBehaviour> scene = new();
 		internal bool started;
 	}
 
@@ -89,7 +89,7 @@ namespace UnityEngine
 
 	public class Animator : Component
 	{
-		public readonly List<string> triggers = new List<string>();
+		public readonly List<string> triggers = new();
 
 		public void SetTrigger (string name) => triggers.Add(name);
 	}
@@ -101,7 +101,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public readonly List<AudioClip> played = new List<AudioClip>();
+		public readonly List<AudioClip> played = new();
 
 		public void Play () => played.Add(clip);
 		public void PlayOneShot (AudioClip clip) => played.Add(clip);
@@ -138,7 +138,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random();
+		static System.Random generator = new();
 
 		public static void InitState (int seed) => generator = new System.Random(seed);
 		public static int Range (int minInclusive, int maxExclusive) => generator.Next(minInclusive, maxExclusive);

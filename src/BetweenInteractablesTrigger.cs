@@ -6,20 +6,21 @@ public class BetweenInteractablesTrigger : MonoBehaviour
 	// This script is used on spots where we don't want to
 	// player drag and pickup something.
 	
-    public bool isTouchingOtherInteractableTrigger { get; private set; }
+    public bool isTouchingOtherInteractableTrigger { get { return overlaps > 0; } }
 
 	/// <summary>
-	/// A single flag, not a count: leaving any collider clears it even while another still
-	/// overlaps.
+	/// Counts the overlapping colliders, so the flag stays true until the last one leaves.
 	/// </summary>
+	private int overlaps;
+
 	void OnTriggerEnter(Collider other)
 	{
-		isTouchingOtherInteractableTrigger = true;
+		overlaps++;
 	}
 
 
 	void OnTriggerExit(Collider other)
 	{
-		isTouchingOtherInteractableTrigger = false;
+		overlaps--;
 	}
 }

@@ -58,4 +58,19 @@ public class IntroductionTests
 		Assert.Equal(new[] { intro.closeDoorClip }, played);
 		HotelScene.Play(3f);
 	}
+
+	[Fact]
+	public void TriggerFlagHoldsUntilTheLastOverlapLeaves ()
+	{
+		var spot = new GameObject("Spot");
+		var trigger = spot.AddComponent<BetweenInteractablesTrigger>();
+		var suitcase = new GameObject("Suitcase").AddComponent<Collider>();
+		var bag = new GameObject("Bag").AddComponent<Collider>();
+		spot.SendMessage("OnTriggerEnter", suitcase);
+		spot.SendMessage("OnTriggerEnter", bag);
+		spot.SendMessage("OnTriggerExit", suitcase);
+		Assert.True(trigger.isTouchingOtherInteractableTrigger);
+		spot.SendMessage("OnTriggerExit", bag);
+		Assert.False(trigger.isTouchingOtherInteractableTrigger);
+	}
 }

@@ -45,7 +45,7 @@ public static class HotelScene
 		intro.bellboy = Character("Bellboy");
 		intro.closeDoorClip = new AudioClip { name = "close door" };
 		intro.ambientLight = Add<AmbientLight>("Ambient Light");
-		intro.ambientLight.dayColor = new Color(1f, 1f, 1f);
+		intro.ambientLight.dayColor = new Color(1, 1, 1);
 		intro.ambientLight.introColor = new Color(0.25f, 0.25f, 0.5f);
 		var gameManager = Add<GameManager>("GameManager");
 		gameManager.introduction = intro;

@@ -1,4 +1,3 @@
-using UnityEngine;
 using CalviLioKit;
 
 public class GameManager : Singleton<GameManager>

@@ -1,4 +1,4 @@
-// Stand-in for DOTween, not DOTween's code: only the members that the game calls. Tweens run
+// Stand-in for DOTween: only the members that the game calls. Tweens run
 // each frame from a hidden behaviour's Update, on Time.deltaTime; paths are straight segments.
 using System;
 using System.Collections.Generic;

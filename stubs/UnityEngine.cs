@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, not Unity's code: the members that the game calls, and
+// Stand-in for the Unity engine: the members that the game calls, and
 // Time.PlayFrame, one frame of the player's loop. One scene per process.
 using System;
 using System.Collections.Generic;
@@ -11,7 +11,7 @@ namespace UnityEngine
 		public string name;
 		internal bool destroyed;
 
-		// As in Unity, a destroyed object reads as false.
+		// A destroyed object reads as false.
 		public static implicit operator bool (Object obj) => obj != null && !obj.destroyed;
 
 		public static void Destroy (Object obj) => obj.destroyed = true;

@@ -38,6 +38,8 @@ public class IntroductionTests
 
 		Assert.Equal("(-31.60, 1.30, -16.00) (-7.00, 55.00, 0.00)", Pose(intro.cameraTransform));
 		Assert.Equal(intro.ambientLight.introColor, RenderSettings.ambientLight);
+		var music = SceneSound.instance.musicSource;
+		Assert.True(music.loop && music.volume < 0.7f && music.played[0] == SceneSound.instance.backgroundMusic);
 		foreach (var c in new[] { intro.father, intro.mother, intro.son })
 		{
 			Assert.False(c.interactable.surfaceCollider.enabled || c.interactable.interactableRigidbody.useGravity);

@@ -124,7 +124,7 @@ public class Introduction : MonoBehaviour
 		// Show Taxi
 		DOVirtual.DelayedCall(1f, taxiController.CallTaxi);
 		// Fires with the door close at 4 s.
-		DOVirtual.DelayedCall(4f, BellboyTahnkYou);
+		DOVirtual.DelayedCall(4f, BellboyThankYou);
     }
 
     void UpdateIntroLight()
@@ -137,7 +137,7 @@ public class Introduction : MonoBehaviour
     	GameManager.instance.soundKit.PlayClip(closeDoorClip);
     }
 
-    void BellboyTahnkYou()
+    void BellboyThankYou()
     {
     	bellboy.view.GetComponent<Animator>().SetTrigger("ThankYou");
     }
